@@ -117,7 +117,6 @@ namespace FoldrMonitr
             // 
             // fsw
             // 
-            this.fsw.EnableRaisingEvents = true;
             this.fsw.Filter = "*.jpg";
             this.fsw.IncludeSubdirectories = true;
             this.fsw.SynchronizingObject = this;

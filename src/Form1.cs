@@ -77,13 +77,14 @@ namespace FoldrMonitr
                     this.AppendToLogWindow("Tried to start automatically but no directory set");
                 }
             }
+            // The checkbox's CheckedChanged handler sets the watcher.
             if (FoldrMonitr.Properties.Settings.Default.IncSubFolds == true)
             {
-                fsw.IncludeSubdirectories = true;
+                cbIncSubFolds.Checked = true;
             }
             else
             {
-                fsw.IncludeSubdirectories = false;
+                cbIncSubFolds.Checked = false;
             }
 
             #endregion
@@ -148,17 +149,18 @@ namespace FoldrMonitr
         #endregion
         /// <summary>
         /// Runs on the UI thread because the designer sets SynchronizingObject to this form. e.Name
-        /// is relative to the watched folder and includes subfolders, e.g. "Trip\a.jpg".
+        /// is relative to the watched folder and includes subfolders, e.g. "Trip\a.jpg" on Windows
+        /// and "Trip/a.jpg" under Mono on Linux.
         /// </summary>
         private void fsw_Created(object sender, FileSystemEventArgs e)
         {
             string temppath = e.Name.ToString();
             string shortFileName;
-            if (temppath.Contains("\\"))
+            if (temppath.Contains(Path.DirectorySeparatorChar.ToString()))
             {
                 // "Trip\a.jpg" gives "a.jpg".
-                shortFileName = temppath.Substring(temppath.LastIndexOf('\\') + 1);
-                temppath.Remove(temppath.LastIndexOf('\\'));
+                shortFileName = temppath.Substring(temppath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                temppath.Remove(temppath.LastIndexOf(Path.DirectorySeparatorChar));
             }
             else
             {
@@ -257,11 +259,11 @@ namespace FoldrMonitr
                             else
                             {
                                 //make a set for the upload based on its folder
-                                string[] temppath = filename.Split('\\');
+                                string[] temppath = filename.Split(Path.DirectorySeparatorChar);
                                 // The album is named after the file's own folder:
-                                // "C:\Photos\Trip\a.jpg" splits into [..., "Trip", "a.jpg"], and
-                                // index Length-2 gives "Trip". A file directly in a drive root
-                                // gives "C:".
+                                // "C:\Photos\Trip\a.jpg" (or "/home/u/Trip/a.jpg") splits into
+                                // [..., "Trip", "a.jpg"], and index Length-2 gives "Trip". A file
+                                // directly in a drive root gives "C:".
                                 uploadSetTitle = temppath[temppath.Length - 2];
 
                             }
