@@ -456,7 +456,7 @@ namespace FoldrMonitr
                 //Construct our "login" URL, that Flickr will ask the user to login at. This link will also ask the user to authorize your application.
                 string url = authenticationFlickr.AuthCalcUrl(tempFrob, FlickrNet.AuthLevel.Write);
                 //Start the browser to point to the link we just created.
-                System.Diagnostics.Process.Start(url);
+                OpenUrl(url);
                 this.AppendToLogWindow("Authentication started ");
                 Authenticate.Text = "Finish Authentication";
             }
@@ -476,7 +476,7 @@ namespace FoldrMonitr
                 string url = authenticationFlickr.AuthCalcUrl(tempFrob, FlickrNet.AuthLevel.Write);
                 this.AppendToLogWindow("Authentication started ");
                 //Start the browser to point to the link we just created.
-                System.Diagnostics.Process.Start(url);
+                OpenUrl(url);
                 Authenticate.Text = "Finish Authentication";    
             }
             else if (Authenticate.Text == "Finish Authentication")
@@ -578,7 +578,22 @@ namespace FoldrMonitr
 
         private void BrideLioLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.bridelio.example");
+            OpenUrl("http://www.bridelio.example");
+        }
+
+        /// <summary>
+        /// Mono cannot shell-execute a URL and throws Win32Exception, so xdg-open opens it there.
+        /// </summary>
+        private void OpenUrl(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", url);
+            }
         }
     }
 }
