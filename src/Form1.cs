@@ -32,7 +32,15 @@ namespace FoldrMonitr
                 // Without an icon server the designer's default icon is kept.
                 if (currentperson.IconServer > 0)
                 {
-                    budIcon.ImageLocation = currentperson.BuddyIconUrl.ToString();
+                    // The designer's default icon is still loading here, and Mono's PictureBox
+                    // refuses a second load meanwhile, so the user's icon follows that load.
+                    AsyncCompletedEventHandler showIcon = null;
+                    showIcon = delegate
+                    {
+                        budIcon.LoadCompleted -= showIcon;
+                        budIcon.ImageLocation = currentperson.BuddyIconUrl.ToString();
+                    };
+                    budIcon.LoadCompleted += showIcon;
                 }
                 FlickrNet.UserStatus usedinfo = testAuth.PeopleGetUploadStatus();
                 // PercentageUsed is a fraction. 0.4237 becomes 42. Math.Round rounds halves to

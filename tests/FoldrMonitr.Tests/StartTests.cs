@@ -33,13 +33,15 @@ namespace FoldrMonitr.Tests
         }
 
         [Fact]
-        public void AutoStartWithoutFolderOnlyLogsAndProAccountShowsPro()
+        public void AutoStartWithoutFolderOnlyLogsAndProAccountShowsProAndIcon()
         {
-            WriteAccount("1", "1000");
+            WriteAccount("1", "1000", "icon.png");
             Settings.Default.AuthToken = SignIn();
             Settings.Default.AutoStart = true;
 
             Form1 form = Start();
+            PictureBox icon = Get<PictureBox>(form, "budIcon");
+            WaitFor(() => icon.ImageLocation == new Uri(Path.Combine(Store, "icon.png")).AbsoluteUri);
             Assert.Contains("Tried to start automatically but no directory set", Log(form));
             Assert.True(Get<Button>(form, "GoButton").Enabled);
             Assert.Equal("Logged in as pat", Get<Label>(form, "lblCurrentUser").Text);
