@@ -77,6 +77,7 @@ namespace FlickrNet
             {
                 store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FlickrNet");
             }
+            Directory.CreateDirectory(Path.Combine(store, "photos"));
         }
 
         public string AuthGetFrob()
@@ -94,7 +95,7 @@ namespace FlickrNet
             lock (storeLock)
             {
                 // Every frob the store issued counts as granted to its account; the page says so.
-                string page = Path.Combine(Dir(), "auth-" + frob + ".html");
+                string page = Path.Combine(store, "auth-" + frob + ".html");
                 File.WriteAllText(page, "<p>" + level + " access for frob " + frob + " is granted to " + Account()["username"] + ". Go back to finish the authentication.</p>");
                 return new Uri(page).AbsoluteUri;
             }
@@ -151,9 +152,10 @@ namespace FlickrNet
             {
                 CheckToken(AuthToken);
                 long used = 0;
+                string month = ThisMonth();
                 foreach (string[] photo in Read("photos.txt"))
                 {
-                    if (photo[7] == ThisMonth())
+                    if (photo[7] == month)
                     {
                         used += new FileInfo(PhotoFile(photo[0])).Length;
                     }
@@ -268,7 +270,7 @@ namespace FlickrNet
 
         Dictionary<string, string> Account()
         {
-            string file = Path.Combine(Dir(), "account.txt");
+            string file = Path.Combine(store, "account.txt");
             if (!File.Exists(file))
             {
                 File.WriteAllLines(file, new[] { "userid=1", "username=" + Environment.UserName, "pro=0", "uploadlimit=104857600", "buddyicon=" });
@@ -285,20 +287,14 @@ namespace FlickrNet
             return account;
         }
 
-        string Dir()
-        {
-            Directory.CreateDirectory(Path.Combine(store, "photos"));
-            return store;
-        }
-
         string PhotoFile(string id)
         {
-            return Path.Combine(Dir(), "photos", id + ".jpg");
+            return Path.Combine(store, "photos", id + ".jpg");
         }
 
         List<string[]> Read(string name)
         {
-            string file = Path.Combine(Dir(), name);
+            string file = Path.Combine(store, name);
             List<string[]> rows = new List<string[]>();
             if (File.Exists(file))
             {
@@ -315,12 +311,12 @@ namespace FlickrNet
 
         void Write(string name, List<string[]> rows)
         {
-            File.WriteAllLines(Path.Combine(Dir(), name), rows.Select(row => string.Join("\t", row)));
+            File.WriteAllLines(Path.Combine(store, name), rows.Select(row => string.Join("\t", row)));
         }
 
         void Append(string name, params string[] row)
         {
-            File.AppendAllText(Path.Combine(Dir(), name), string.Join("\t", row) + Environment.NewLine);
+            File.AppendAllText(Path.Combine(store, name), string.Join("\t", row) + Environment.NewLine);
         }
     }
 }
