@@ -24,39 +24,48 @@ namespace FoldrMonitr
 
                 authtoken = FoldrMonitr.Properties.Settings.Default.AuthToken;
                 FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
-                FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
-                currentperson = testAuth.PeopleGetInfo(userCheck.User.UserId);
-                lblCurrentUser.Text = "Logged in as " + userCheck.User.Username;
-                lblLogout.Visible = true;
-                Authenticate.Text = "Change User";
-                // Without an icon server the designer's default icon is kept.
-                if (currentperson.IconServer > 0)
+                try
                 {
-                    // The designer's default icon is still loading here, and Mono's PictureBox
-                    // refuses a second load meanwhile, so the user's icon follows that load.
-                    AsyncCompletedEventHandler showIcon = null;
-                    showIcon = delegate
+                    FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
+                    currentperson = testAuth.PeopleGetInfo(userCheck.User.UserId);
+                    lblCurrentUser.Text = "Logged in as " + userCheck.User.Username;
+                    lblLogout.Visible = true;
+                    Authenticate.Text = "Change User";
+                    // Without an icon server the designer's default icon is kept.
+                    if (currentperson.IconServer > 0)
                     {
-                        budIcon.LoadCompleted -= showIcon;
-                        budIcon.ImageLocation = currentperson.BuddyIconUrl.ToString();
-                    };
-                    budIcon.LoadCompleted += showIcon;
+                        // The designer's default icon is still loading here, and Mono's PictureBox
+                        // refuses a second load meanwhile, so the user's icon follows that load.
+                        AsyncCompletedEventHandler showIcon = null;
+                        showIcon = delegate
+                        {
+                            budIcon.LoadCompleted -= showIcon;
+                            budIcon.ImageLocation = currentperson.BuddyIconUrl.ToString();
+                        };
+                        budIcon.LoadCompleted += showIcon;
+                    }
+                    FlickrNet.UserStatus usedinfo = testAuth.PeopleGetUploadStatus();
+                    // PercentageUsed is a fraction. 0.4237 becomes 42. Math.Round rounds halves to
+                    // even, so 0.425 gives 42.
+                    percUsed = Math.Round((usedinfo.PercentageUsed * 100));
+                    // 0 shows the upload quota and 1 shows PRO; any other value leaves the text as
+                    // it was.
+                    if (currentperson.IsPro == 0)
+                    {
+                        tbUploadStatus.Text = "Uploads: " + percUsed.ToString() + "% used";
+                    }
+                    else if (currentperson.IsPro == 1)
+                    {
+                        tbUploadStatus.Text = "PRO";
+                    }
+                    pnlUserStatus.Visible = true;
                 }
-                FlickrNet.UserStatus usedinfo = testAuth.PeopleGetUploadStatus();
-                // PercentageUsed is a fraction. 0.4237 becomes 42. Math.Round rounds halves to
-                // even, so 0.425 gives 42.
-                percUsed = Math.Round((usedinfo.PercentageUsed * 100));
-                // 0 shows the upload quota and 1 shows PRO; any other value leaves the text as it
-                // was.
-                if (currentperson.IsPro == 0)
+                catch (FlickrNet.FlickrException err)
                 {
-                    tbUploadStatus.Text = "Uploads: " + percUsed.ToString() + "% used";
+                    // A revoked or expired token leaves the user logged out.
+                    authtoken = "";
+                    this.AppendToLogWindow("Authentication failed: " + err.Message + "");
                 }
-                else if (currentperson.IsPro == 1)
-                {
-                    tbUploadStatus.Text = "PRO";
-                }
-                pnlUserStatus.Visible = true;
             }
             if (FoldrMonitr.Properties.Settings.Default.MonitorPath.Length > 0)
             {
@@ -308,8 +317,16 @@ namespace FoldrMonitr
                             else
                             {
                                 //we did find the correct set
-                                uploadF.PhotosetsAddPhoto(photosetToAddTo, uploadPhotoID);
-                                setAddResult = "Added to set \"" + uploadSetTitle + "\"\r\n";
+                                try
+                                {
+                                    uploadF.PhotosetsAddPhoto(photosetToAddTo, uploadPhotoID);
+                                    setAddResult = "Added to set \"" + uploadSetTitle + "\"\r\n";
+                                }
+                                catch (FlickrNet.FlickrException aE)
+                                {
+                                    // As above, the photo is already uploaded and is not uploaded again.
+                                    setAddResult = "Could not add to set \"" + uploadSetTitle + "\" because \"" + aE.Message + "\"\r\n";
+                                }
                             }
 
 
@@ -331,13 +348,6 @@ namespace FoldrMonitr
         /// </summary>
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // filesUploaded keeps the highest number in flight since the last reset. With three
-            // uploads running, the first completion sets it to 3, and later completions leave it
-            // there.
-            if (filesUploading > filesUploaded)
-            {
-                filesUploaded = filesUploading;
-            }
             filesUploading--;
             FlickrNet.Flickr f = new FlickrNet.Flickr(apikey, secret, authtoken);
             FlickrNet.UserStatus usedinfo = f.PeopleGetUploadStatus();
@@ -362,10 +372,12 @@ namespace FoldrMonitr
             }
             else
             {
+                // filesUploaded counts the uploads that went through since the last reset.
+                filesUploaded++;
                 AppendToLogWindow(e.Result.ToString());
             }
             // Zero means the whole batch has finished. The summary is shown once and the
-            // high-water count is reset for the next batch.
+            // count is reset for the next batch.
             if (filesUploading == 0)
             {
                 panel2.Visible = false;
@@ -471,8 +483,16 @@ namespace FoldrMonitr
             else if (Authenticate.Text == "Change User")
             {
                 FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
-                FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
-                this.AppendToLogWindow(userCheck.User.Username + " logged out");
+                // A revoked or expired token is logged out all the same.
+                try
+                {
+                    FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
+                    this.AppendToLogWindow(userCheck.User.Username + " logged out");
+                }
+                catch (FlickrNet.FlickrException err)
+                {
+                    this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+                }
                 pnlUserStatus.Visible = false;
                 lblLogout.Visible = false;
                 authtoken = "";
@@ -530,8 +550,16 @@ namespace FoldrMonitr
         private void lblLogout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
-            FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
-            this.AppendToLogWindow(userCheck.User.Username + " logged out");
+            // A revoked or expired token is logged out all the same.
+            try
+            {
+                FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
+                this.AppendToLogWindow(userCheck.User.Username + " logged out");
+            }
+            catch (FlickrNet.FlickrException err)
+            {
+                this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+            }
             pnlUserStatus.Visible = false;
             authtoken = "";
             lblLogout.Visible = false;
@@ -547,9 +575,9 @@ namespace FoldrMonitr
 
         /// <summary>
         /// Opening with FileShare.None fails with IOException while any other process still has the
-        /// file open, for example while it is still being copied in. Only IOException is caught;
-        /// any other exception from File.Open ends the worker and reaches RunWorkerCompleted as
-        /// e.Error.
+        /// file open, for example while it is still being copied in. Only that IOException is caught;
+        /// a file or folder that is gone, and any other exception from File.Open, end the worker and
+        /// reach RunWorkerCompleted as e.Error.
         /// </summary>
         private bool FileTransferCompleted(string filename)
         {
@@ -558,7 +586,7 @@ namespace FoldrMonitr
                 using (File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None))
                     return true;
             }
-            catch (IOException)
+            catch (IOException err) when (!(err is FileNotFoundException) && !(err is DirectoryNotFoundException))
             {
                 return false;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using FoldrMonitr.Properties;
 using Xunit;
 
 namespace FoldrMonitr.Tests
@@ -59,6 +60,25 @@ namespace FoldrMonitr.Tests
             authenticate.PerformClick();
             Assert.Contains("Authentication failed: Invalid frob", Log(form));
             Assert.Equal("Finish Authentication", authenticate.Text);
+        }
+
+        [Fact]
+        public void RevokedTokenLogsOutAtStartChangeUserAndLogout()
+        {
+            Settings.Default.AuthToken = "revoked";
+            Form1 form = Start();
+            Assert.Contains("Authentication failed: Invalid auth token", Log(form));
+            Assert.Equal("", Get<string>(form, "authtoken"));
+            Button authenticate = Get<Button>(form, "Authenticate");
+            authenticate.PerformClick();
+            authenticate.PerformClick();
+            File.Delete(Path.Combine(Store, "tokens.txt"));
+            authenticate.PerformClick();
+            Assert.Equal("Finish Authentication", authenticate.Text);
+            authenticate.PerformClick();
+            File.Delete(Path.Combine(Store, "tokens.txt"));
+            Call(form, "lblLogout_LinkClicked");
+            Assert.Equal("Authenticate", authenticate.Text);
         }
 
         [Fact]

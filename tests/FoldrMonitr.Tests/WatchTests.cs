@@ -57,6 +57,13 @@ namespace FoldrMonitr.Tests
             WaitFor(() => Log(form).Contains("Upload of a.jpg completed successfully") && Log(form).Contains("Upload of b.jpg completed successfully"));
             Assert.Contains("New file found: b.jpg", Log(form));
             Assert.Contains(" uploads complete", Log(form));
+
+            // A file that is gone before its upload ends that upload as failed.
+            File.WriteAllText(Path.Combine(Watched, "gone.jpg"), "x");
+            File.Delete(Path.Combine(Watched, "gone.jpg"));
+            WaitFor(() => Log(form).Contains("Starting upload for gone.jpg"));
+            WaitFor(() => Get<Label>(form, "label2").Text == "Uploading Images (0)");
+            Assert.Contains("Could not find file", Log(form));
             Assert.Equal("Uploads: 50% used", Get<TextBox>(form, "tbUploadStatus").Text);
             string[][] photos = StoreLines("photos.txt").Select(line => line.Split('\t')).ToArray();
             Assert.Equal(new[] { "a", "b" }, photos.Select(photo => photo[1]).OrderBy(title => title));
@@ -71,9 +78,12 @@ namespace FoldrMonitr.Tests
             Settings.Default.MonitorPath = Watched;
             Settings.Default.UploadToNamedSet = true;
             Settings.Default.NamedSet = "Holiday";
+            // The album already lists the id that the first upload gets, so adding it there fails.
+            File.WriteAllText(Path.Combine(Store, "sets.txt"), "1\tHoliday\t1\n");
             Form1 form = Start();
             Get<Button>(form, "GoButton").PerformClick();
             Upload(form, "", "a.jpg");
+            Assert.Contains("Could not add to set \"Holiday\"", Log(form));
             Upload(form, "", "b.jpg");
             Assert.Contains("Added to set \"Holiday\"", Log(form));
 
