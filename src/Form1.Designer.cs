@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Security.Cryptography;
-using System.Net.Sockets;
 using System.IO;
-using System.Net.Mail;
 
 namespace FoldrMonitr
 {

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Security.Cryptography;
-using System.Net.Sockets;
 using System.IO;
 using System.Diagnostics;
-using System.Net.Mail;
 
 namespace FoldrMonitr
 {
