@@ -44,7 +44,7 @@ namespace FoldrMonitr
                     FlickrNet.UserStatus usedinfo = testAuth.PeopleGetUploadStatus();
                     // PercentageUsed is a fraction. 0.4237 becomes 42. Math.Round rounds halves to
                     // even, so 0.425 gives 42.
-                    percUsed = Math.Round((usedinfo.PercentageUsed * 100));
+                    percUsed = Math.Round(usedinfo.PercentageUsed * 100);
                     // 0 shows the upload quota and 1 shows PRO; any other value leaves the text as
                     // it was.
                     if (currentperson.IsPro == 0)
@@ -61,7 +61,7 @@ namespace FoldrMonitr
                 {
                     // A revoked or expired token leaves the user logged out.
                     authtoken = "";
-                    this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+                    this.AppendToLogWindow("Authentication failed: " + err.Message);
                 }
             }
             if (FoldrMonitr.Properties.Settings.Default.MonitorPath.Length > 0)
@@ -168,7 +168,7 @@ namespace FoldrMonitr
         /// </summary>
         private void fsw_Created(object sender, FileSystemEventArgs e)
         {
-            string temppath = e.Name.ToString();
+            string temppath = e.Name;
             string shortFileName;
             if (temppath.Contains(Path.DirectorySeparatorChar.ToString()))
             {
@@ -180,7 +180,7 @@ namespace FoldrMonitr
             {
                 shortFileName = temppath;
             }
-            this.AppendToLogWindow("New file found: " + shortFileName + "");
+            this.AppendToLogWindow("New file found: " + shortFileName);
 
             // The token is checked when the file appears. A file found while logged out is only
             // logged and is not picked up later.
@@ -348,7 +348,7 @@ namespace FoldrMonitr
             filesUploading--;
             FlickrNet.Flickr f = new FlickrNet.Flickr(apikey, secret, authtoken);
             FlickrNet.UserStatus usedinfo = f.PeopleGetUploadStatus();
-            percUsed = Math.Round((usedinfo.PercentageUsed * 100));
+            percUsed = Math.Round(usedinfo.PercentageUsed * 100);
             if (currentperson.IsPro == 0)
             {
                 tbUploadStatus.Text = "Uploads: " + percUsed.ToString() + "% used";
@@ -488,7 +488,7 @@ namespace FoldrMonitr
                 }
                 catch (FlickrNet.FlickrException err)
                 {
-                    this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+                    this.AppendToLogWindow("Authentication failed: " + err.Message);
                 }
                 pnlUserStatus.Visible = false;
                 lblLogout.Visible = false;
@@ -526,7 +526,7 @@ namespace FoldrMonitr
                     }
                     FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
                     FlickrNet.UserStatus usedinfo = testAuth.PeopleGetUploadStatus();
-                    percUsed = Math.Round((usedinfo.PercentageUsed * 100));
+                    percUsed = Math.Round(usedinfo.PercentageUsed * 100);
                     if (currentperson.IsPro == 0)
                     {
                         tbUploadStatus.Text = "Uploads: " + percUsed.ToString() + "% used";
@@ -539,7 +539,7 @@ namespace FoldrMonitr
                 }
                 catch (FlickrNet.FlickrException err)
                 {
-                    this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+                    this.AppendToLogWindow("Authentication failed: " + err.Message);
                 }
             }
         }
@@ -555,7 +555,7 @@ namespace FoldrMonitr
             }
             catch (FlickrNet.FlickrException err)
             {
-                this.AppendToLogWindow("Authentication failed: " + err.Message + "");
+                this.AppendToLogWindow("Authentication failed: " + err.Message);
             }
             pnlUserStatus.Visible = false;
             authtoken = "";
