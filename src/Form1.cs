@@ -286,11 +286,11 @@ namespace FoldrMonitr
                             FlickrNet.Photosets psets = uploadF.PhotosetsGetList();
 
                             // No break, so if several albums share the title, the last match wins.
-                            for (int setid = 0; setid < psets.PhotosetCollection.Length; setid++)
+                            for (int setIndex = 0; setIndex < psets.PhotosetCollection.Length; setIndex++)
                             {
-                                if (psets.PhotosetCollection[setid].Title == uploadSetTitle)
+                                if (psets.PhotosetCollection[setIndex].Title == uploadSetTitle)
                                 {
-                                    photosetToAddTo = psets.PhotosetCollection[setid].PhotosetId;
+                                    photosetToAddTo = psets.PhotosetCollection[setIndex].PhotosetId;
                                 }
                             }
 
