@@ -479,17 +479,7 @@ namespace FoldrMonitr
             }
             else if (Authenticate.Text == "Change User")
             {
-                FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
-                // A revoked or expired token is logged out all the same.
-                try
-                {
-                    FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
-                    this.AppendToLogWindow(userCheck.User.Username + " logged out");
-                }
-                catch (FlickrNet.FlickrException err)
-                {
-                    this.AppendToLogWindow("Authentication failed: " + err.Message);
-                }
+                LogUserLoggedOut();
                 pnlUserStatus.Visible = false;
                 lblLogout.Visible = false;
                 authtoken = "";
@@ -546,8 +536,20 @@ namespace FoldrMonitr
 
         private void lblLogout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            LogUserLoggedOut();
+            pnlUserStatus.Visible = false;
+            authtoken = "";
+            lblLogout.Visible = false;
+            Authenticate.Text = "Authenticate";
+            lblCurrentUser.Text = "Click Authenticate to allow access to your Flickr account";
+        }
+
+        /// <summary>
+        /// Logs which user is logging out. A revoked or expired token is logged out all the same.
+        /// </summary>
+        private void LogUserLoggedOut()
+        {
             FlickrNet.Flickr testAuth = new FlickrNet.Flickr(apikey, secret, authtoken);
-            // A revoked or expired token is logged out all the same.
             try
             {
                 FlickrNet.Auth userCheck = testAuth.AuthCheckToken(authtoken);
@@ -557,11 +559,6 @@ namespace FoldrMonitr
             {
                 this.AppendToLogWindow("Authentication failed: " + err.Message);
             }
-            pnlUserStatus.Visible = false;
-            authtoken = "";
-            lblLogout.Visible = false;
-            Authenticate.Text = "Authenticate";
-            lblCurrentUser.Text = "Click Authenticate to allow access to your Flickr account";
         }
 
         private void AppendToLogWindow(string addedString)
